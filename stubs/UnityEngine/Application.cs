@@ -24,7 +24,8 @@ namespace UnityEngine {
 			}
 			Physics.Step();
 			Broadcast("Update");
-			foreach (var r in routines.Where(r => r.at <= Time.time && Live().Contains(r.owner.gameObject)).ToList()) {
+			List<GameObject> live = Live();
+			foreach (var r in routines.Where(r => r.at <= Time.time && live.Contains(r.owner.gameObject)).ToList()) {
 				routines.Remove(r);
 				Resume(r.owner, r.routine);
 			}

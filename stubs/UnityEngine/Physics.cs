@@ -36,10 +36,11 @@ namespace UnityEngine {
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) {
 			foreach (Collider box in Colliders()) {
+				Bounds b = box.bounds;
 				float near = 0, far = maxDistance;
 				bool holds = true;
 				for (int i = 0; i < 3; i++) {
-					float low = At(box.bounds.center - box.bounds.extents - origin, i), high = At(box.bounds.center + box.bounds.extents - origin, i), way = At(direction, i);
+					float low = At(b.center - b.extents - origin, i), high = At(b.center + b.extents - origin, i), way = At(direction, i);
 					bool inside = low <= 0 && high >= 0;
 					holds &= inside;
 					near = way == 0 ? near : Math.Max(near, Math.Min(low / way, high / way));
@@ -59,6 +60,7 @@ namespace UnityEngine {
 			if (dt <= 0) {
 				return;
 			}
+			List<Collider> all = Colliders();
 			foreach (GameObject body in Application.Live()) {
 				Rigidbody r = body.rigidbody;
 				if (r == null || r.isKinematic || !r.useGravity) {
@@ -67,13 +69,12 @@ namespace UnityEngine {
 				r.velocity += new Vector3(0, -9.81f, 0) * dt;
 				Vector3 next = body.transform.position + r.velocity * dt;
 				Collider own = body.collider;
-				if (own != null && !own.isTrigger && Colliders().Any(c => c != own && !c.isTrigger && Overlap(new Bounds(next, own.bounds.extents), c.bounds))) {
+				if (own != null && !own.isTrigger && all.Any(c => c != own && !c.isTrigger && Overlap(new Bounds(next, own.bounds.extents), c.bounds))) {
 					r.velocity = Vector3.zero;
 				} else {
 					body.transform.position = next;
 				}
 			}
-			List<Collider> all = Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++) {
 				for (int j = i + 1; j < all.Count; j++) {
