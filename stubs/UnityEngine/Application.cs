@@ -38,6 +38,7 @@ namespace UnityEngine {
 				pending = null;
 				scene.Clear();
 				routines.Clear();
+				started.Clear();
 				loadedLevel = index;
 				levels[index]();
 			}
