@@ -13,6 +13,9 @@ public class CameraFollow : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if(Target == null){
+			return;
+		}
 		
 		// The step is speed per frame, not scaled by deltaTime, so follow rate depends on frame
 		// rate. Z stays at -10.

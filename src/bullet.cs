@@ -19,6 +19,9 @@ public class bullet : MonoBehaviour {
 
 	void OnTriggerEnter (Collider otherObject) {
 		// SetFather must be called before any trigger, since father is only assigned there.
+		if (father == null) {
+			return;
+		}
 		if (((GameObject)father).name.Equals ("Player")) {
 			if (otherObject.gameObject.tag == "Barrier"){
 				Object.Destroy(this.gameObject);
@@ -47,7 +50,7 @@ public class bullet : MonoBehaviour {
 					print ("life: " + player.getLife ());
 					player.decrementLife (power);
 					if (player.getLife () <= 0) {
-						Object.Destroy (otherObject);
+						Object.Destroy (otherObject.gameObject);
 						print ("die");
 					}
 				}

@@ -30,6 +30,8 @@ public class player : MonoBehaviour {
 	void Start () {
         distToGround = collider.bounds.extents.y;
         anim = GetComponent<Animator>();
+        item = false;
+        shotMiss = 0;
 	}
 	
 	void Update () {
@@ -119,7 +121,7 @@ public class player : MonoBehaviour {
     public  void AddColorVision()
     {
 		bgColor.SetActive(true);
-        bgGray.SetActive(true);
+        bgGray.SetActive(false);
         level1Plataform.SetActive(true);
         enemyColor.SetActive(true);
         enemyGray.SetActive(false);
