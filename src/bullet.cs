@@ -22,7 +22,7 @@ public class bullet : MonoBehaviour {
 		if (father == null) {
 			return;
 		}
-		if (((GameObject)father).name.Equals ("Player")) {
+		if (father.name.Equals ("Player")) {
 			if (otherObject.gameObject.tag == "Barrier"){
 				Object.Destroy(this.gameObject);
 	
