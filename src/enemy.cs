@@ -27,9 +27,8 @@ public class enemy : MonoBehaviour {
 		yield return new WaitForSeconds (Random.value * fireRate);
 	
 		Transform t = transform.FindChild("ShotArea");
-		Vector3 temp = new Vector3(t.position.x, t.position.y, t.position.z);
 	
-		bullet b = Instantiate (bullet, temp, bullet.transform.rotation) as bullet;
+		bullet b = Instantiate (bullet, t.position, bullet.transform.rotation) as bullet;
 
 		// Random X tilt in [-45, 45) degrees; a value of 0.5 gives a straight shot.
 		Vector3 rotate = new Vector3(Random.value * 90 - 45,0,0);

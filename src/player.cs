@@ -98,9 +98,7 @@ public class player : MonoBehaviour {
         {
             Transform shotLocation = transform.FindChild("ShotArea");
 
-            Vector3 pos = new Vector3(shotLocation.position.x, shotLocation.position.y, shotLocation.position.z);
-            
-            bullet bulletClone = Instantiate(this.bullet, pos, this.bullet.transform.rotation) as bullet;
+            bullet bulletClone = Instantiate(this.bullet, shotLocation.position, this.bullet.transform.rotation) as bullet;
             bulletClone.SetDirection(direction);
             bulletClone.SetFather(this.gameObject);
             lastShot = Time.time;
