@@ -31,7 +31,7 @@ public class player : MonoBehaviour {
         distToGround = collider.bounds.extents.y;
         anim = GetComponent<Animator>();
         item = false;
-        shotMiss = 0;
+        DellShotMiss();
 	}
 	
 	void Update () {
